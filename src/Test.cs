@@ -157,7 +157,7 @@ public class Test : MonoBehaviour {
         this.gameObject.AddComponent<MeshRenderer>();
         this.gameObject.GetComponent<MeshRenderer>().material = mat;
         // Even indices are inner rim points and odd ones outer points at the same angle; 50
-        // segments give 100 vertices and 600 indices.
+        // segments give 100 vertices and 300 indices.
         Vector3[] vertics  = new Vector3[segments*2];
         float angle = Mathf.PI * 2 / segments;
         float degress = 0f; 

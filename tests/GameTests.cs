@@ -1,0 +1,85 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization=true)]
+
+/// <summary>
+/// The jobs, played through the start's own code. The game keeps its state in statics, so each test
+/// starts from empty PlayerPrefs, an English player and a version check not yet made.
+/// </summary>
+public class GameTests {
+    StringWriter output=new StringWriter();
+
+    /// <summary>Sets the build up as the start does, on that day of use; the main scene loads when load is true.</summary>
+    void Start(string appType,int dayOfUse=1,string platform="LinuxPlayer",string channel="",bool load=true){
+        PlayerPrefs.DeleteAll();
+        PlayerPrefs.SetString("KEY_FIRST_DAY_OF_USE",DateTime.Today.AddDays(1-dayOfUse).ToString("yyyy-MM-dd"));
+        Application.systemLanguage=SystemLanguage.English;
+        Language.main=new Language();
+        typeof(MainScene).GetField("isAppCheakVersion",BindingFlags.NonPublic|BindingFlags.Static).SetValue(null,false);
+        Console.SetOut(output);
+        Program.SetUp(appType,platform,channel);
+        if(load){Program.LoadMainScene();}
+    }
+    string Run(params string[] commands){
+        foreach(string command in commands){Program.RunCommand(command);}
+        return output.ToString();
+    }
+    static T Find<T>(string name){return GameObject.Find(name).GetComponent<T>();}
+    /// <summary>The text of a child of that live object, or of that child's own child "Text" when it is a button.</summary>
+    static string TextOf(string name,string child){
+        Transform transform=GameObject.Find(name).transform.Find(child);
+        return (transform.GetComponent<Text>()??transform.Find("Text").GetComponent<Text>()).text;
+    }
+    static float Width(string name){return ((RectTransform)GameObject.Find(name).transform).sizeDelta.x;}
+    static string ServerFile(string json){
+        string file=Path.GetTempFileName();
+        File.WriteAllText(file,json);
+        return new Uri(file).AbsoluteUri;
+    }
+
+    [Fact]
+    public void MainSceneShowsTheMenuOfItsAppType(){
+        foreach(string[] pair in new[]{new[]{"fillcolor","UIMainFillColor"},new[]{"shapecolor","UIMainShapeColor"},new[]{"xiehanzi","UIMainXieHanzi"},new[]{"puzzle","UIMainDefault"}}){
+            Start(pair[0]);
+            Assert.NotNull(GameObject.Find(pair[1]+"(Clone)"));
+        }
+    }
+
+    [Fact]
+    public void TestDrawsEachShape(){
+        Console.SetOut(output);
+        int[][] counts={new[]{3,3},new[]{4,6},new[]{51,150},new[]{100,300}};
+        string[] shapes={"Triangle","Square","Circle","Ring"};
+        for(int i=0;i<shapes.Length;i++){
+            Program.DrawShape(shapes[i]);
+            Mesh mesh=Find<MeshFilter>("Test").mesh;
+            Assert.Equal(counts[i],new[]{mesh.vertices.Length,mesh.triangles.Length});
+            if(shapes[i]=="Circle"){Assert.Equal(new[]{0,50,49,0,1,50},mesh.triangles[144..]);}
+            if(shapes[i]=="Ring"){Assert.Equal(new[]{98,99,1,98,1,0},mesh.triangles[294..]);}
+        }
+    }
+
+    [Fact]
+    public void EscapeAsksToQuitInThePlayersLanguageOnlyOnTheBareMenu(){
+        Start("fillcolor");
+        Application.systemLanguage=SystemLanguage.Chinese;
+        Language.main=new Language();
+        MainScene.isInMainUI=false;
+        Run("Escape");
+        Assert.Null(GameObject.Find("viewAlertExit"));
+        MainScene.isInMainUI=true;
+        Run("Escape");
+        Assert.Equal(new[]{"退出","确定要退出游戏吗？","确定","取消"},new[]{TextOf("viewAlertExit","textTitle"),TextOf("viewAlertExit","textMsg"),TextOf("viewAlertExit","btnYes"),TextOf("viewAlertExit","btnNo")});
+        Run("viewAlertExit OnClickBtnNo");
+        Assert.Null(GameObject.Find("viewAlertExit"));
+        Assert.False(Application.hasQuit);
+        Run("Escape","viewAlertExit OnClickBtnYes");
+        Assert.True(Application.hasQuit);
+    }
+}
