@@ -22,6 +22,7 @@ public class GameTests {
         Application.systemLanguage=SystemLanguage.English;
         Language.main=new Language();
         typeof(MainScene).GetField("isAppCheakVersion",BindingFlags.NonPublic|BindingFlags.Static).SetValue(null,false);
+        output.GetStringBuilder().Clear();
         Console.SetOut(output);
         Program.SetUp(appType,platform,channel);
         if(load){Program.LoadMainScene();}
@@ -31,12 +32,12 @@ public class GameTests {
         return output.ToString();
     }
     static T Find<T>(string name){return GameObject.Find(name).GetComponent<T>();}
+    static Transform Child(string name,string child){return GameObject.Find(name).transform.Find(child);}
     /// <summary>The text of a child of that live object, or of that child's own child "Text" when it is a button.</summary>
     static string TextOf(string name,string child){
-        Transform transform=GameObject.Find(name).transform.Find(child);
+        Transform transform=Child(name,child);
         return (transform.GetComponent<Text>()??transform.Find("Text").GetComponent<Text>()).text;
     }
-    static float Width(string name){return ((RectTransform)GameObject.Find(name).transform).sizeDelta.x;}
     static string ServerFile(string json){
         string file=Path.GetTempFileName();
         File.WriteAllText(file,json);
@@ -81,5 +82,37 @@ public class GameTests {
         Assert.False(Application.hasQuit);
         Run("Escape","viewAlertExit OnClickBtnYes");
         Assert.True(Application.hasQuit);
+    }
+
+    [Fact]
+    public void ANewerVersionAsksToUpdateOnceAndYesOpensTheStore(){
+        Start("fillcolor");
+        Assert.Equal("New version",TextOf("viewAlert","textTitle"));
+        Assert.EndsWith("Application.OpenURL https://store.example.com/app/colourfun\n",Run("viewAlert OnClickBtnYes"));
+        Assert.Null(GameObject.Find("viewAlert"));
+        Program.LoadMainScene();
+        Assert.Null(GameObject.Find("viewAlert"));
+        Start("fillcolor",3,"Android","xiaomi");
+        Assert.Null(GameObject.Find("viewAlert"));
+        Start("fillcolor",4,"Android","xiaomi",false);
+        AppCommon.urlAppVersion=ServerFile("{\"version\":\"2.0\",\"note\":\"\",\"url\":\" \"}");
+        Program.LoadMainScene();
+        Assert.DoesNotContain("OpenURL",Run("viewAlert OnClickBtnYes"));
+    }
+
+    [Fact]
+    public void VersionsCompareNumberByNumberAndAnUnreadableOneNeedsNoUpdate(){
+        int calls=0;
+        AppVersion appVersion=new AppVersion();
+        appVersion.callbackFinished=app=>calls++;
+        foreach(var (version,newer) in new[]{("1.10.0",true),("1.9.2",false),("1.9.1.9",false),("1.9.2.1",true)}){
+            AppCommon.urlAppVersion=ServerFile("{\"version\":\""+version+"\",\"note\":\"\",\"url\":\"\"}");
+            appVersion.StartParseVersion();
+            Assert.Equal(newer,AppVersion.appNeedUpdate);
+        }
+        AppCommon.urlAppVersion=new Uri(Path.Combine(Path.GetTempPath(),"none.json")).AbsoluteUri;
+        appVersion.StartParseVersion();
+        Assert.False(AppVersion.appNeedUpdate);
+        Assert.Equal(5,calls);
     }
 }
