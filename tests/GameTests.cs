@@ -115,4 +115,32 @@ public class GameTests {
         Assert.False(AppVersion.appNeedUpdate);
         Assert.Equal(5,calls);
     }
+
+    [Fact]
+    public void TheAdConfigSetsUpVideoAdsOnlyAfterTheNoAdDays(){
+        Start("fillcolor",2);
+        Assert.Equal("CN",IPInfo.country);
+        Assert.DoesNotContain("AdVideo",output.ToString());
+        Start("fillcolor",3);
+        Assert.Contains("AdVideo.SetType 1\nAdVideo.InitAd gdt gdt-app-1001 gdt-key-video\n",output.ToString());
+        Start("fillcolor",3,load:false);
+        AppCommon.urlAdConfig=new Uri(Path.Combine(Path.GetTempPath(),"none.json")).AbsoluteUri;
+        Program.LoadMainScene();
+        Assert.DoesNotContain("AdVideo",output.ToString());
+    }
+
+    [Fact]
+    public void AFailedInterstitialFromAdmobShowsAGdtSplashAndFromGdtAVideo(){
+        Start("fillcolor");
+        Assert.EndsWith("AdConfig.AdSplashInitAd gdt gdt-app-1001 gdt-key-insert splash_insert\nAdConfig.AdSplashShow\n",Run("MainScene AdInsertDidFail admob"));
+        Assert.EndsWith("AdConfig.AdSplashShow\nAdVideo.ShowAd\n",Run("MainScene AdInsertDidFail gdt"));
+    }
+
+    [Fact]
+    public void AVideoAdPausesTheMusicAndItsEndResumesItOnlyWhenMusicIsOn(){
+        Start("fillcolor");
+        Assert.EndsWith("AudioPlayer music paused\n",Run("MainScene AdVideoDidStart gdt","MainScene AdVideoDidFinish gdt"));
+        PlayerPrefs.SetString("KEY_BACKGROUND_MUSIC","1");
+        Assert.EndsWith("AudioPlayer music paused\nAudioPlayer music plays\n",Run("MainScene AdVideoDidStart gdt","MainScene AdVideoDidFinish gdt"));
+    }
 }
