@@ -143,4 +143,39 @@ public class GameTests {
         PlayerPrefs.SetString("KEY_BACKGROUND_MUSIC","1");
         Assert.EndsWith("AudioPlayer music paused\nAudioPlayer music plays\n",Run("MainScene AdVideoDidStart gdt","MainScene AdVideoDidFinish gdt"));
     }
+
+    [Fact]
+    public void FillColourMenuSizesItsButtonsToTheirLabelsAndShowsMoreAfterTheNoAdDays(){
+        Start("fillcolor",2);
+        string menu="UIMainFillColor(Clone)";
+        float[] widths=Array.ConvertAll(new[]{"btnSetting","btnMore","btnHistory","imageBgName"},name=>((RectTransform)Child(menu,name)).sizeDelta.x);
+        Assert.Equal(new[]{149f,128f,149f,170f},widths);
+        Assert.Equal(2,Child(menu,"imageBg").localScale.x);
+        Assert.False(Child(menu,"btnMore").gameObject.activeSelf);
+        Start("fillcolor",3);
+        Assert.True(Child(menu,"btnMore").gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void FillColourMenuClicksSoundAndGoToTheirScenesAndHistoryHoldsEscape(){
+        Start("fillcolor");
+        string menu="UIMainFillColor(Clone) ";
+        string click="AudioPlayer plays sound BtnClick\nSceneManager.LoadScene ";
+        Assert.EndsWith(click+"PlaceScene\n",Run(menu+"OnClickBtnPlay"));
+        Assert.EndsWith(click+"SettingScene\n",Run(menu+"OnClickBtnSetting"));
+        Assert.EndsWith(click+"MoreAppScene\n",Run(menu+"OnClickBtnMore"));
+        string placeList=Path.Combine(Application.streamingAssetsPath,"GameData/place_list.json");
+        string places=File.ReadAllText(placeList);
+        File.WriteAllText(placeList,"[{\"id\":\"farm\"}]");
+        try{
+            Assert.EndsWith(click+"GuankaScene\n",Run(menu+"OnClickBtnPlay"));
+        }finally{
+            File.WriteAllText(placeList,places);
+        }
+        Assert.EndsWith("AudioPlayer plays sound BtnClick\n",Run(menu+"OnClickBtnHistory","Escape"));
+        Assert.Null(GameObject.Find("viewAlertExit"));
+        Run("UIColorHistory(Clone) OnClickBtnBack","Escape");
+        Assert.Null(GameObject.Find("UIColorHistory(Clone)"));
+        Assert.NotNull(GameObject.Find("viewAlertExit"));
+    }
 }
