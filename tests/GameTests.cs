@@ -178,4 +178,34 @@ public class GameTests {
         Assert.Null(GameObject.Find("UIColorHistory(Clone)"));
         Assert.NotNull(GameObject.Find("viewAlertExit"));
     }
+
+    [Fact]
+    public void ShapeColourModesStartTheGameInThatMode(){
+        Start("shapecolor");
+        string[] clicks={"OnClickBtnColor","OnClickBtnShapeColor","OnClickBtnShape"};
+        for(int i=0;i<clicks.Length;i++){
+            Assert.EndsWith("AudioPlayer plays sound BtnClick\nSceneManager.LoadScene GuankaScene\n",Run("UIMainShapeColor(Clone) "+clicks[i]));
+            Assert.Equal(new[]{(i+1)%3,(i+1)%3},new[]{GameShapeColor.gameMode,GameManager.placeLevel});
+        }
+    }
+
+    [Fact]
+    public void ShapeColourBoardHoldsEscapeAndOnlyALongPressOnTheGateOpensTheShop(){
+        Start("shapecolor");
+        string menu="UIMainShapeColor(Clone) ";
+        Run(menu+"OnClickBtnBoard","Escape");
+        Assert.Null(GameObject.Find("viewAlertExit"));
+        Run("uiLearnProgress(Clone) OnClickBtnBack","Escape");
+        Assert.NotNull(GameObject.Find("viewAlertExit"));
+        Run(menu+"OnClickGold","uiParentGate(Clone) OnBtnPressDown","uiParentGate(Clone) OnBtnPressUp");
+        Assert.NotNull(GameObject.Find("uiParentGate(Clone)"));
+        Run("uiParentGate(Clone) OnClickBtnClose");
+        Assert.Null(GameObject.Find("uiParentGate(Clone)"));
+        Assert.Null(GameObject.Find("uiShopPrefab(Clone)"));
+        Run(menu+"OnClickGold","uiParentGate(Clone) OnBtnPressDown");
+        Thread.Sleep(2000);
+        Run("uiParentGate(Clone) OnBtnPressUp");
+        Assert.Null(GameObject.Find("uiParentGate(Clone)"));
+        Assert.NotNull(GameObject.Find("uiShopPrefab(Clone)"));
+    }
 }
