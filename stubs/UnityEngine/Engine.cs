@@ -17,8 +17,7 @@ public struct Vector3 {
     public override string ToString(){return "("+x+", "+y+", "+z+")";}
 }
 public struct Rect {
-    public float x,y,width,height;
-    public Rect(float x,float y,float width,float height){this.x=x;this.y=y;this.width=width;this.height=height;}
+    public Rect(float x,float y,float width,float height){}
 }
 public class Mathf {
     public const float PI=(float)System.Math.PI;
@@ -44,7 +43,7 @@ public class Screen {
     public static int width=1920;
     public static int height=1080;
 }
-public enum RuntimePlatform {LinuxPlayer,Android,IPhonePlayer}
+public enum RuntimePlatform {LinuxPlayer,Android}
 public enum SystemLanguage {English,Chinese}
 public class Application {
     public static RuntimePlatform platform=RuntimePlatform.LinuxPlayer;
