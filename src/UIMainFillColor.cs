@@ -87,9 +87,6 @@ public class UIMainFillColor : UIMainBase
         // The click clip is loaded here, so any click handler running before Start plays a null
         // clip.
         audioClipBtnPlay=(AudioClip)Resources.Load("Audio/BtnClick");
-        Vector3 posBtn=this.transform.localPosition;
-		Vector3 najsdf=new Vector3(5,5,0);
-		float adsjf=2;
         Layout();
 	}
 	void Update () {

@@ -63,9 +63,6 @@ public class UIMainShapeColor : UIMainBase
         TextName.text=Language.main.GetString("APP_NAME");
          
         audioClipBtnPlay=(AudioClip)Resources.Load("Audio/BtnClick");
-        Vector3 posBtn=this.transform.localPosition;
-		Vector3 najsdf=new Vector3(5,5,0);
-		float adsjf=2;
         Layout();
 	}
 	void Update () {
