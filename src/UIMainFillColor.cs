@@ -35,7 +35,7 @@ public class UIMainFillColor : UIMainBase
 		if(texture){
 			Sprite sprite=Sprite.Create(texture,new Rect(0.0f,0.0f,texture.width,texture.height),new Vector2(0.5f,0.5f));
 			imageBg.sprite=sprite;
-			RectTransform transformBg=(RectTransform)imageBg.GetComponent<RectTransform>();
+			RectTransform transformBg=imageBg.GetComponent<RectTransform>();
 			transformBg.sizeDelta=new Vector2(texture.width,texture.height);
 		}
     }
@@ -51,7 +51,7 @@ public class UIMainFillColor : UIMainBase
         btnMore.gameObject.SetActive(showMore);
         TextName.text=Language.main.GetString("APP_NAME");
         Transform transChild=btnSetting.transform.Find("Text");
-        Text textChild=(Text)transChild.GetComponent<Text>();
+        Text textChild=transChild.GetComponent<Text>();
 		string strSetting=Language.main.GetString("STR_SETTING");
 		textChild.text=strSetting;
 		// Button width is text width plus 50 units of padding per side, scaled by
@@ -64,7 +64,7 @@ public class UIMainFillColor : UIMainBase
 		transformSetting.sizeDelta=sizeSetting;
 
         transChild=btnMore.transform.Find("Text");
-        textChild=(Text)transChild.GetComponent<Text>();
+        textChild=transChild.GetComponent<Text>();
 		string strMore=Language.main.GetString("STR_MORE");
 		textChild.text=strMore;
 		float lenMore=Common.GetStringLength(strMore,"Arial",textChild.fontSize);
@@ -74,7 +74,7 @@ public class UIMainFillColor : UIMainBase
 		sizeMore.x=lenMore+badderMore*2;
 		transformMore.sizeDelta=sizeMore;
         transChild=btnHistory.transform.Find("Text");
-        textChild=(Text)transChild.GetComponent<Text>();
+        textChild=transChild.GetComponent<Text>();
 		string strHistory=Language.main.GetString("STR_HISTORY_TITLE");
 		textChild.text=strHistory;
 		float lenHistory=Common.GetStringLength(strHistory,"Arial",textChild.fontSize);

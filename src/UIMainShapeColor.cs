@@ -46,7 +46,7 @@ public class UIMainShapeColor : UIMainBase
 		if(texture){
 			Sprite sprite=Sprite.Create(texture,new Rect(0.0f,0.0f,texture.width,texture.height),new Vector2(0.5f,0.5f));
 			imageBg.sprite=sprite;
-			RectTransform transformBg=(RectTransform)imageBg.GetComponent<RectTransform>();
+			RectTransform transformBg=imageBg.GetComponent<RectTransform>();
 			transformBg.sizeDelta=new Vector2(texture.width,texture.height);
 		}
     }
