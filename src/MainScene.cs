@@ -11,7 +11,7 @@ public class MainScene : MonoBehaviour {
 	/// Static, so the version check runs only once per app session even when the main scene loads
 	/// again.
 	/// </summary>
-	private static bool isAppCheakVersion;
+	private static bool isAppCheckVersion;
 	public Button btnSetting;
 
     public Button btnMore;
@@ -105,32 +105,32 @@ public class MainScene : MonoBehaviour {
     private void ShowGameMain(string name){
         switch(name){
             case "xiehanzi":{
-                    GameObject goot=(GameObject)Resources.Load("Prefab/Main/UIMainXieHanzi");   
-                    UIMainXieHanzi script=goot.GetComponent<UIMainXieHanzi>();
+                    GameObject uiprefab=(GameObject)Resources.Load("Prefab/Main/UIMainXieHanzi");   
+                    UIMainXieHanzi script=uiprefab.GetComponent<UIMainXieHanzi>();
                     script=Instantiate(script);
                 }break;
             case "fillcolor":{
-                    GameObject goot=(GameObject)Resources.Load("Prefab/Main/UIMainFillColor");   
-                    UIMainFillColor script=goot.GetComponent<UIMainFillColor>();
+                    GameObject uiprefab=(GameObject)Resources.Load("Prefab/Main/UIMainFillColor");   
+                    UIMainFillColor script=uiprefab.GetComponent<UIMainFillColor>();
                     script=Instantiate(script);
                 }break;
             case "shapecolor":{
-                    GameObject goot=(GameObject)Resources.Load("Prefab/Main/UIMainShapeColor");   
-                    UIMainShapeColor script=goot.GetComponent<UIMainShapeColor>();
+                    GameObject uiprefab=(GameObject)Resources.Load("Prefab/Main/UIMainShapeColor");   
+                    UIMainShapeColor script=uiprefab.GetComponent<UIMainShapeColor>();
                     script=Instantiate(script);
                 }break;
             default:{
-                    GameObject goot=(GameObject)Resources.Load("Prefab/Main/UIMainDefault");   
-                    UIMainDefault script=goot.GetComponent<UIMainDefault>();
+                    GameObject uiprefab=(GameObject)Resources.Load("Prefab/Main/UIMainDefault");   
+                    UIMainDefault script=uiprefab.GetComponent<UIMainDefault>();
                     script=Instantiate(script);
                 }break;
         }
     }
     public void CheckAppVersion(){
-        if(isAppCheakVersion){
+        if(isAppCheckVersion){
             return;
         }
-        isAppCheakVersion=true;
+        isAppCheckVersion=true;
         AppVersion appversion=new AppVersion();
         appversion.callbackFinished=new OnAppVersionFinishedDelegate(OnAppVersionFinished);
         appversion.StartParseVersion();

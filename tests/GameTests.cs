@@ -21,7 +21,7 @@ public class GameTests {
         PlayerPrefs.SetString("KEY_FIRST_DAY_OF_USE",DateTime.Today.AddDays(1-dayOfUse).ToString("yyyy-MM-dd"));
         Application.systemLanguage=SystemLanguage.English;
         Language.main=new Language();
-        typeof(MainScene).GetField("isAppCheakVersion",BindingFlags.NonPublic|BindingFlags.Static).SetValue(null,false);
+        typeof(MainScene).GetField("isAppCheckVersion",BindingFlags.NonPublic|BindingFlags.Static).SetValue(null,false);
         output.GetStringBuilder().Clear();
         Console.SetOut(output);
         Program.SetUp(appType,platform,channel);
