@@ -59,8 +59,8 @@ public class UIMainFillColor : UIMainBase
 		float lenSetting=Common.GetStringLength(strSetting,"Arial",textChild.fontSize);
 		RectTransform transformSetting=(RectTransform)btnSetting.transform;
 		Vector2 sizeSetting=transformSetting.sizeDelta;
-		float badderSetting=50.0f*AppCommon.scaleBase;
-		sizeSetting.x=lenSetting+badderSetting*2;
+		float paddingSetting=50.0f*AppCommon.scaleBase;
+		sizeSetting.x=lenSetting+paddingSetting*2;
 		transformSetting.sizeDelta=sizeSetting;
 
         transChild=btnMore.transform.Find("Text");
@@ -70,8 +70,8 @@ public class UIMainFillColor : UIMainBase
 		float lenMore=Common.GetStringLength(strMore,"Arial",textChild.fontSize);
 		RectTransform transformMore=(RectTransform)btnMore.transform;
 		Vector2 sizeMore=transformMore.sizeDelta;
-		float badderMore=50.0f*AppCommon.scaleBase;
-		sizeMore.x=lenMore+badderMore*2;
+		float paddingMore=50.0f*AppCommon.scaleBase;
+		sizeMore.x=lenMore+paddingMore*2;
 		transformMore.sizeDelta=sizeMore;
         transChild=btnHistory.transform.Find("Text");
         textChild=transChild.GetComponent<Text>();
@@ -80,8 +80,8 @@ public class UIMainFillColor : UIMainBase
 		float lenHistory=Common.GetStringLength(strHistory,"Arial",textChild.fontSize);
 		RectTransform transformHistory=(RectTransform)btnHistory.transform;
 		Vector2 sizeHistory=transformHistory.sizeDelta;
-		float badderHistory=50.0f*AppCommon.scaleBase;
-		sizeHistory.x=lenHistory+badderHistory*2;
+		float paddingHistory=50.0f*AppCommon.scaleBase;
+		sizeHistory.x=lenHistory+paddingHistory*2;
 		transformHistory.sizeDelta=sizeHistory;
 
         // The click clip is loaded here, so any click handler running before Start plays a null
@@ -112,11 +112,11 @@ public class UIMainFillColor : UIMainBase
         float normalwidth,normalheight;
         {
             int fontsize=TextName.fontSize;
-            int normalbadder=50;
+            int normalpadding=50;
             // The title plate is 50 units wider than the text on each side and 50 taller above and
             // below, unscaled, unlike the buttons.
-            normalwidth=Common.GetStringLength(TextName.text,"Arial",fontsize)+normalbadder*2;
-            normalheight=fontsize+normalbadder*2;
+            normalwidth=Common.GetStringLength(TextName.text,"Arial",fontsize)+normalpadding*2;
+            normalheight=fontsize+normalpadding*2;
             rtNameBg.sizeDelta=new Vector2(normalwidth,normalheight); 
         }
     }

@@ -85,9 +85,9 @@ public class UIMainShapeColor : UIMainBase
         {
             int fontsize=TextName.fontSize;
             // Title plate padding is 50 units per side around the measured text.
-            int normalbadder=50;
-            normalwidth=Common.GetStringLength(TextName.text,"Arial",fontsize)+normalbadder*2;
-            normalheight=fontsize+normalbadder*2;
+            int normalpadding=50;
+            normalwidth=Common.GetStringLength(TextName.text,"Arial",fontsize)+normalpadding*2;
+            normalheight=fontsize+normalpadding*2;
             rtNameBg.sizeDelta=new Vector2(normalwidth,normalheight); 
         }
     }
