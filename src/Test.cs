@@ -108,19 +108,19 @@ public class Test : MonoBehaviour {
 
         // Index 0 is the centre and 1..segments lie on the rim; with segments 50 there are 51
         // vertices and 150 triangle indices.
-        Vector3[] vertics = new Vector3[segments + 1];
-        vertics[0] = centerCircle;
+        Vector3[] vertices = new Vector3[segments + 1];
+        vertices[0] = centerCircle;
         // Each step is 2π/segments radians; segments must be at least 1, since 0 divides by zero.
         float angle = Mathf.PI * 2/ segments;
-        float degress = 0f;
-        for (int i = 1; i < vertics.Length; i++)
+        float radian = 0f;
+        for (int i = 1; i < vertices.Length; i++)
         {
-            float cosDegree = Mathf.Cos(degress);
-            float sinDegree = Mathf.Sin(degress);
+            float cosRadian = Mathf.Cos(radian);
+            float sinRadian = Mathf.Sin(radian);
             // The rim takes its x and y from the centre but its z is always 0, whatever
             // centerCircle.z is.
-            vertics[i] = new Vector3(cosDegree * radius + centerCircle.x, sinDegree * radius + centerCircle.y, 0);
-            degress += angle;
+            vertices[i] = new Vector3(cosRadian * radius + centerCircle.x, sinRadian * radius + centerCircle.y, 0);
+            radian += angle;
         }
         
         int[] triangles = new int[segments * 3];
@@ -140,7 +140,7 @@ public class Test : MonoBehaviour {
         triangles[triangles.Length - 1] = segments;
         Mesh ms= this.GetComponent<MeshFilter>().mesh;
         ms.Clear();
-        ms.vertices=vertics;
+        ms.vertices=vertices;
         ms.triangles = triangles;
     }
 
@@ -158,42 +158,42 @@ public class Test : MonoBehaviour {
         this.gameObject.GetComponent<MeshRenderer>().material = mat;
         // Even indices are inner rim points and odd ones outer points at the same angle; 50
         // segments give 100 vertices and 300 indices.
-        Vector3[] vertics  = new Vector3[segments*2];
+        Vector3[] vertices  = new Vector3[segments*2];
         float angle = Mathf.PI * 2 / segments;
-        float degress = 0f; 
-        for (int i = 0; i < vertics.Length; i += 2)
+        float radian = 0f; 
+        for (int i = 0; i < vertices.Length; i += 2)
         {
-            float cosDegree = Mathf.Cos(degress);
-            float sinDegree = Mathf.Sin(degress);
-            vertics[i] = new Vector3(cosDegree * innerRadius + centerCircle.x, sinDegree * innerRadius + centerCircle.y, 0);
-            vertics[i + 1] = new Vector3(cosDegree * radius + centerCircle.x, sinDegree * radius + centerCircle.y, 0);
-            degress += angle;
+            float cosRadian = Mathf.Cos(radian);
+            float sinRadian = Mathf.Sin(radian);
+            vertices[i] = new Vector3(cosRadian * innerRadius + centerCircle.x, sinRadian * innerRadius + centerCircle.y, 0);
+            vertices[i + 1] = new Vector3(cosRadian * radius + centerCircle.x, sinRadian * radius + centerCircle.y, 0);
+            radian += angle;
         }
 
         int[] triangles = new int[segments*2*3];
-        int xx = 0; 
+        int innerIndex = 0; 
         int j = 0;
         while (j < triangles.Length) //We create 2 tri by follwoing formula.
         {
-            triangles[j] = xx; //inner point.
+            triangles[j] = innerIndex; //inner point.
             // Taking the index modulo the vertex count wraps the last quad back to the first two
             // vertices, closing the ring.
-            triangles[j + 1] = (xx + 1) % vertics.Length; //Outer point.
-            triangles[j + 2] = (xx + 3) % vertics.Length; //Next outer point by clockwise.
+            triangles[j + 1] = (innerIndex + 1) % vertices.Length; //Outer point.
+            triangles[j + 2] = (innerIndex + 3) % vertices.Length; //Next outer point by clockwise.
 
             // Second triangle of the quad: inner, next outer, next inner, with the same winding as
             // the first.
-            triangles[j + 3] = xx;
-            triangles[j + 4] = (xx + 3) % vertics.Length; //Next outer point by clockwise .
-            triangles[j + 5] = (xx + 2) % vertics.Length; //Next inner point by clockwise . 
+            triangles[j + 3] = innerIndex;
+            triangles[j + 4] = (innerIndex + 3) % vertices.Length; //Next outer point by clockwise .
+            triangles[j + 5] = (innerIndex + 2) % vertices.Length; //Next inner point by clockwise . 
 
             j += 6;
-            xx += 2;
+            innerIndex += 2;
         }
 
         Mesh ms = this.GetComponent<MeshFilter>().mesh;
         ms.Clear();
-        ms.vertices = vertics;
+        ms.vertices = vertices;
         ms.triangles = triangles;
     }
 
