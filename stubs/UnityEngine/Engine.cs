@@ -125,9 +125,7 @@ public struct CharacterInfo {
 /// <summary>Measures text plainly: a CJK character is as wide as the font size, any other half as wide.</summary>
 public class Font : Object {
     public static Font CreateDynamicFontFromOSFont(string fontname,int size){
-        Font font=new Font();
-        font.name=fontname;
-        return font;
+        return new Font();
     }
     public bool GetCharacterInfo(char ch,out CharacterInfo info,int size){
         info=new CharacterInfo();

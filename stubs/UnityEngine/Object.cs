@@ -131,7 +131,6 @@ public class Component : Object {
 public class Transform : Component {
     public Transform parent;
     internal List<Transform> children=new List<Transform>();
-    public Vector3 localPosition;
     public Vector3 localScale=new Vector3(1,1,1);
     public void SetParent(Transform value){
         if(parent!=null){parent.children.Remove(this);}
